@@ -121,9 +121,9 @@ namespace Diagnostics
 			text = DateTime.Now.ToString("yyyy");
 			text = DateTime.Now.ToString();
 			Globals.Today = DateTime.Now.ToString();
-			// Today is parsed back with the invariant culture. When the local date format differs,
-			// for example day-first, the parse can fail or swap day and month.
-			Globals.TodayUniversal = Conversions.ToString(DateTime.Parse(Globals.Today, CultureInfo.InvariantCulture));
+			// Today is parsed back with the culture that wrote it, so a day-first format reads back
+			// as the same date.
+			Globals.TodayUniversal = Conversions.ToString(DateTime.Parse(Globals.Today, CultureInfo.CurrentCulture));
 			// Reset so that a second run replaces the drive list instead of appending to it.
 			Globals.drives = "";
 			checked
