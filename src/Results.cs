@@ -285,13 +285,23 @@ namespace Diagnostics
 
 		private void FileButton_Click(object sender, EventArgs e)
 		{
-			// The file goes in the application folder, which may not be writable; a write failure
-			// here is not caught.
+			// The file goes in the application folder; where that folder may not be written, as in
+			// a protected program folder, it goes in the user's documents folder instead.
 			string text = Globals.ApplicationDir + "ElnonoDiagnostics.dat";
 			MyProject.Forms.Form1.AddLarryResults();
 			// The StreamWriter overwrites any existing file, so each save replaces the previous
 			// report.
-			using (StreamWriter streamWriter = new StreamWriter(text))
+			StreamWriter streamWriter;
+			try
+			{
+				streamWriter = new StreamWriter(text);
+			}
+			catch (UnauthorizedAccessException)
+			{
+				text = Path.Combine(MyProject.Computer.FileSystem.SpecialDirectories.MyDocuments, "ElnonoDiagnostics.dat");
+				streamWriter = new StreamWriter(text);
+			}
+			using (streamWriter)
 			{
 				streamWriter.WriteLine("Elnono Diagnostics");
 				streamWriter.WriteLine(Globals.LarrysResults);

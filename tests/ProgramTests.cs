@@ -58,6 +58,16 @@ namespace Diagnostics.Tests
 				+ "Today=t1\r\nTodayUniversal=t2\r\nDriveDate=d1\r\nDriveDateUniversal=d2\r\nMemory=8589934592\r\n"
 				+ "ComputerName=PC1\r\nstMo1=3\r\nstMoID=53\r\nstID=5393806\r\n" + Environment.NewLine,
 				File.ReadAllText(Path.Combine(folder, "ElnonoDiagnostics.dat")));
+			// A folder that may not be written, like a protected program folder: the report goes
+			// in the user's documents folder.
+			Globals.ApplicationDir = "/sys\\";
+			results = MyProject.Forms.Results;
+			results.Show();
+			Assert.Equal(1, Host.ClosingMsgBoxes(() => results.FileButton.PerformClick()));
+			results.Close();
+			string documentsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "ElnonoDiagnostics.dat");
+			Assert.Equal(File.ReadAllText(Path.Combine(folder, "ElnonoDiagnostics.dat")), File.ReadAllText(documentsFile));
+			File.Delete(documentsFile);
 		}
 
 		[Fact]
