@@ -76,7 +76,8 @@ namespace Diagnostics
 		{
 			string result = "";
 			// An empty machine name opens the local registry.
-			using (RegistryKey registryKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "").OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\"))
+			using (RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, ""))
+			using (RegistryKey registryKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\"))
 			{
 				string[] subKeyNames = registryKey.GetSubKeyNames();
 				checked
@@ -159,8 +160,10 @@ namespace Diagnostics
 											"\r\n"
 										});
 									}
+									registryKey3.Close();
 								}
 							}
+							registryKey2.Close();
 						}
 					}
 				}
