@@ -77,93 +77,93 @@ namespace Diagnostics
 			string result = "";
 			// An empty machine name opens the local registry.
 			using (RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, ""))
-			using (RegistryKey registryKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\"))
+			using (RegistryKey ndpKey = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\"))
 			{
-				string[] subKeyNames = registryKey.GetSubKeyNames();
+				string[] versionKeyNames = ndpKey.GetSubKeyNames();
 				checked
 				{
-					for (int i = 0; i < subKeyNames.Length; i++)
+					for (int i = 0; i < versionKeyNames.Length; i++)
 					{
-						string text = subKeyNames[i];
+						string keyName = versionKeyNames[i];
 						// Only subkeys whose names start with "v" are versions; other subkeys are
 						// skipped.
-						if (text.StartsWith("v"))
+						if (keyName.StartsWith("v"))
 						{
-							RegistryKey registryKey2 = registryKey.OpenSubKey(text);
-							string text2 = (string)registryKey2.GetValue("Version", "");
-							string text3 = registryKey2.GetValue("SP", "").ToString();
-							string text4 = registryKey2.GetValue("Install", "").ToString();
+							RegistryKey versionKey = ndpKey.OpenSubKey(keyName);
+							string version = (string)versionKey.GetValue("Version", "");
+							string servicePack = versionKey.GetValue("SP", "").ToString();
+							string install = versionKey.GetValue("Install", "").ToString();
 							// If there is no Install value, the version is listed without a
 							// service pack. If Install is "1", it is listed only when SP is set.
-							if (Operators.CompareString(text4, "", false) == 0)
+							if (Operators.CompareString(install, "", false) == 0)
 							{
-								result = result + text + "  " + text2 + "\r\n";
+								result = result + keyName + "  " + version + "\r\n";
 							}
-							else if (Operators.CompareString(text3, "", false) != 0 && Operators.CompareString(text4, "1", false) == 0)
+							else if (Operators.CompareString(servicePack, "", false) != 0 && Operators.CompareString(install, "1", false) == 0)
 							{
 								result = string.Concat(new string[]
 								{
 									result,
-									text,
+									keyName,
 									"  ",
-									text2,
+									version,
 									"  SP",
-									text3,
+									servicePack,
 									"\r\n"
 								});
 							}
 							// Newer frameworks keep Version in child keys such as profiles instead
 							// of on the "v" key itself, so the child keys are scanned.
-							if (Operators.CompareString(text2, "", false) == 0)
+							if (Operators.CompareString(version, "", false) == 0)
 							{
-								string[] subKeyNames2 = registryKey2.GetSubKeyNames();
-								for (int j = 0; j < subKeyNames2.Length; j++)
+								string[] childKeyNames = versionKey.GetSubKeyNames();
+								for (int j = 0; j < childKeyNames.Length; j++)
 								{
-									string text5 = subKeyNames2[j];
-									RegistryKey registryKey3 = registryKey2.OpenSubKey(text5);
-									text2 = (string)registryKey3.GetValue("Version", "");
-									if (Operators.CompareString(text2, "", false) != 0)
+									string childKeyName = childKeyNames[j];
+									RegistryKey childKey = versionKey.OpenSubKey(childKeyName);
+									version = (string)childKey.GetValue("Version", "");
+									if (Operators.CompareString(version, "", false) != 0)
 									{
-										// When the child has no Version, text3 keeps the parent's
-										// SP value, so the SP test below can use the parent's
-										// value.
-										text3 = registryKey3.GetValue("SP", "").ToString();
+										// When the child has no Version, servicePack keeps the
+										// parent's SP value, so the SP test below can use the
+										// parent's value.
+										servicePack = childKey.GetValue("SP", "").ToString();
 									}
-									text4 = registryKey3.GetValue("Install", "").ToString();
-									if (Operators.CompareString(text4, "", false) == 0)
+									install = childKey.GetValue("Install", "").ToString();
+									if (Operators.CompareString(install, "", false) == 0)
 									{
-										result = result + text + "  " + text2 + "\r\n";
+										result = result + keyName + "  " + version + "\r\n";
 									}
-									else if (Operators.CompareString(text3, "", false) != 0 && Operators.CompareString(text4, "1", false) == 0)
+									else if (Operators.CompareString(servicePack, "", false) != 0 && Operators.CompareString(install, "1", false) == 0)
 									{
 										result = string.Concat(new string[]
 										{
 											result,
 											"  ",
-											text5,
+											childKeyName,
 											"  ",
-											text2,
+											version,
 											"  SP",
-											text3,
+											servicePack,
 											"\r\n"
 										});
 									}
-									else if (Operators.CompareString(text4, "1", false) == 0)
+									else if (Operators.CompareString(install, "1", false) == 0)
 									{
 										result = string.Concat(new string[]
 										{
 											result,
 											"  ",
-											text5,
+											childKeyName,
 											"  ",
-											text2,
+											version,
 											"\r\n"
 										});
 									}
-									registryKey3.Close();
+									childKey.Close();
 								}
 							}
-							registryKey2.Close();
+							versionKey.Close();
 						}
 					}
 				}
