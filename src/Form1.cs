@@ -116,10 +116,6 @@ namespace Diagnostics
 			// GetUserID also fills DriveDate, Memory, ComputerName and the st* fields that
 			// AddLarryResults writes out later.
 			Globals.UserID = Util.GetUserID();
-			string text = DateTime.Now.ToString("dd");
-			text = DateTime.Now.ToString("MM");
-			text = DateTime.Now.ToString("yyyy");
-			text = DateTime.Now.ToString();
 			Globals.Today = DateTime.Now.ToString();
 			// Today is parsed back with the culture that wrote it, so a day-first format reads back
 			// as the same date.
