@@ -16,35 +16,35 @@ namespace Diagnostics
 		/// </summary>
 		public static string GetUserID()
 		{
-			string text = "";
+			string userID = "";
 			DriveInfo driveInfo = MyProject.Computer.FileSystem.GetDriveInfo("c:\\");
-			string text2 = MyProject.Computer.Info.TotalPhysicalMemory.ToString();
+			string memory = MyProject.Computer.Info.TotalPhysicalMemory.ToString();
 			string name = MyProject.Computer.Name;
 			// "%M" gives the month without a leading zero, for example "3" or "11".
-			string expression = driveInfo.RootDirectory.CreationTime.ToString("%M");
-			Globals.stMo1 = expression;
+			string month = driveInfo.RootDirectory.CreationTime.ToString("%M");
+			Globals.stMo1 = month;
 			checked
 			{
 				// One-digit months get a "5" prefix, so March becomes "53". The second check never
 				// fires, because one prefix already gives length 2.
-				if (expression.Length < 2)
+				if (month.Length < 2)
 				{
-					expression = "5" + expression;
+					month = "5" + month;
 				}
-				if (expression.Length < 2)
+				if (month.Length < 2)
 				{
-					expression = "5" + expression;
+					month = "5" + month;
 				}
-				if (expression.Length > 2)
+				if (month.Length > 2)
 				{
-					expression = "69" + expression;
+					month = "69" + month;
 				}
-				text = expression;
-				Globals.stMoID = expression;
+				userID = month;
+				Globals.stMoID = month;
 				// Takes memory digits 4 and 5. For 8589934592 this gives "93". A value shorter
 				// than 5 digits throws.
-				string expression2 = text2.Substring(3, 2);
-				text += expression2;
+				string expression2 = memory.Substring(3, 2);
+				userID += expression2;
 				expression2 = Util.StToAscii(name);
 				expression2 = Util.RemoveCommas(expression2);
 				// Pads short code strings so Substring(0, 3) cannot go out of range.
@@ -55,18 +55,18 @@ namespace Diagnostics
 				// With the commas removed, for "PC1" the codes 80,67,49 become "806749", and this
 				// takes "806".
 				expression2 = expression2.Substring(0, 3);
-				text += expression2;
-				Globals.stID = text;
+				userID += expression2;
+				Globals.stID = userID;
 				// Example: "53" + "93" + "806" = "5393806". Swapping positions 2↔6 and then 3↔5
 				// gives "5098336".
-				text = Util.SwapChars(text, 2, 6);
-				text = Util.SwapChars(text, 3, 5);
-				Globals.UserID = text;
+				userID = Util.SwapChars(userID, 2, 6);
+				userID = Util.SwapChars(userID, 3, 5);
+				Globals.UserID = userID;
 				Globals.DriveDate = driveInfo.RootDirectory.CreationTime.ToString();
-				Globals.Memory = text2.ToString();
+				Globals.Memory = memory;
 				Globals.ComputerName = name;
 				Globals.DriveDateUniversal = Globals.DriveDate;
-				return text;
+				return userID;
 			}
 		}
 
@@ -130,23 +130,23 @@ namespace Diagnostics
 		/// </summary>
 		public static string RemoveCommas(string text)
 		{
-			string text2 = Conversions.ToString(text.IndexOf(","));
+			int position = text.IndexOf(",");
 			string result;
-			if (Conversions.ToDouble(text2) == -1.0)
+			if (position == -1)
 			{
 				result = text;
 			}
 			else
 			{
-				text = text.Remove(Conversions.ToInteger(text2), 1);
-				text2 = Conversions.ToString(text.IndexOf(","));
-				if (Conversions.ToDouble(text2) == -1.0)
+				text = text.Remove(position, 1);
+				position = text.IndexOf(",");
+				if (position == -1)
 				{
 					result = text;
 				}
 				else
 				{
-					text = text.Remove(Conversions.ToInteger(text2), 1);
+					text = text.Remove(position, 1);
 					result = text;
 				}
 			}
